@@ -33,13 +33,13 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
         /// </summary>
         public AWPICEmail(AWPICEmailConfiguration configuration)
         {
-            Configuration = configuration as AWPIBaseConfiguration;
+            Configuration = configuration;
         }
         public AWPICEmail()
         {
             // The parameterless constructor gives the client a default email configuration, so
             // Configuration is never null after construction.
-            Configuration = new AWPICEmailConfiguration() as AWPIBaseConfiguration;
+            Configuration = new AWPICEmailConfiguration();
         }
 
         /// <summary>
