@@ -56,9 +56,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
             try
             {
                 igniteEvent = eventArgs.Object as SelvoVan.XmlObjectInterfaceVersion1_2.IEvent;
-                // The object cast is used because a null check would otherwise go through any
-                // equality operator that IEvent implementations might overload.
-                if ((object)igniteEvent != null)
+                if (igniteEvent != null)
                 {
                     AWPICEmailInterface.AWPICEmail.Send(AWPICEmailConfiguration, igniteEvent);
                 }
@@ -72,7 +70,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
             }
             finally
             {
-                if ((object)igniteEvent != null)
+                if (igniteEvent != null)
                 {
                     // Only events that were actually recognised are reported. Objects of other
                     // types are dropped with no status update, and so are failures that happen
