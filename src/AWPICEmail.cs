@@ -3,7 +3,6 @@ using SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail.Properties;
 using SelvoVan.AlarmWatchHealthMonitorSource;
 using SelvoVan.AlarmWatchHealthMonitorCommon;
 using SelvoVan.AWPI.AWPIClient;
-using SelvoVan.AWPIConfiguration.AWPIBaseConfiguration;
 using SelvoVan.AWPIConfiguration.AWPIClientConfiguration;
 using SelvoVan.CommonXmlObjects;
 using SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmailInterface;
